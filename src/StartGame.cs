@@ -1,0 +1,18 @@
+using UnityEngine;
+[System.Serializable]
+public class StartGame : MonoBehaviour {
+	public GameObject cam;
+	public GameObject menucam;
+	public whiteball WhiteBall;
+	public GameObject cue;
+	public whiteball cueadust1;
+	public virtual  void  Start (  ){
+		// Requires an object named "white" carrying whiteball, and a cam carrying MouseOrbit. The
+		// orbit is enabled before the ball's Restart coroutine starts.
+		WhiteBall = (whiteball)GameObject.Find("white").GetComponent( typeof(whiteball));
+		( (MouseOrbit)cam.GetComponent( typeof(MouseOrbit))).enabled = true;
+		StartCoroutine_Auto(WhiteBall.Restart());
+	}
+	public virtual  void  Update (  ){
+	}
+}
