@@ -166,6 +166,12 @@ public class Button_Click_Listener : MonoBehaviour {
 			}
 		}
 	}
+	/// <summary>
+	/// The pause button sends this to the pause dialog's main-menu button.
+	/// </summary>
+	public virtual  void  PlayAnimation (  ){
+		animation.Play();
+	}
 	public virtual  bool  IsMobile (  ){
 		return Application.platform ==  RuntimePlatform.Android  ||  Application.platform ==  RuntimePlatform.IPhonePlayer;
 	}
