@@ -125,12 +125,10 @@ public class Button_Click_Listener : MonoBehaviour {
 											}
 										}
 										else{
-											// This branch does not touch ispause, so it can still
-											// be true and the next pause press takes the unpause
-											// branch.
 											if(btn_type=="resume"){
 												Time.timeScale=1f;
 												onpause_guiwindow.SetActiveRecursively(false);
+												ispause=false;
 											}
 											else{
 												if(btn_type=="mainmenu"){

@@ -111,14 +111,14 @@ public class MenuSound1 : MonoBehaviour {
 			{
 				is_Sound_On = false; 
 				GameObject.Find("Music").SendMessage("StopMusic");
-				menuSound.texture=Sound_tex_on[1];
+				menuSound.texture=Sound_tex_off[1];
 				audio.PlayOneShot(click);
 				PlayerPrefs.SetInt("sound",0);
 			}
 			else
 			{
 				is_Sound_On=true;
-				menuSound.texture=Sound_tex_off[1];
+				menuSound.texture=Sound_tex_on[1];
 				PlayerPrefs.SetInt("sound", 1);
 				GameObject.Find("Music").SendMessage("PlayMusic");
 			}

@@ -45,13 +45,15 @@ public class JobTests {
 	public void SoundToggleIsStoredAndReadAgainWhenTheMenuLoads () {
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal(1f, AudioListener.volume);
-		Assert.Contains("listener volume 0", Run("click sound"));
+		string off = Run("click sound");
+		Assert.Contains("listener volume 0", off);
+		Assert.Contains("sound shows texture sound_off_pressed", off);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.Equal("sound_off", Texture("sound"));
 		Run("load MainMenu");
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal("sound_off", Texture("sound"));
-		Run("click sound");
+		Assert.Contains("sound shows texture sound_on_pressed", Run("click sound"));
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal("sound_on", Texture("sound"));
@@ -181,6 +183,8 @@ public class JobTests {
 		Run("click pause");
 		Assert.Contains("pause dialog hidden", Run("click pause"));
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Contains("pause dialog shown", Run("click pause"));
+		Run("click resume");
 		Assert.Contains("pause dialog shown", Run("click pause"));
 		string menu = Run("click mainmenu");
 		Assert.Contains("splash shown", menu);
