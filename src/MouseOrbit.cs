@@ -31,9 +31,10 @@ public class MouseOrbit : MonoBehaviour {
 		BallPositoin();
 	}
 	public virtual  void  Update (  ){
-		// The Android back key leaves for the menu.
+		// The Android back key leaves for the menu, unpaused.
 		if((Application.platform==RuntimePlatform.Android) && Input.GetKeyUp(KeyCode.Escape)){
 			splash.active=true;
+			Time.timeScale=1f;
 			Application.LoadLevel("MainMenu");
 		}
 	}

@@ -140,9 +140,10 @@ public class JobTests {
 		Assert.Equal(90f, Camera().eulerAngles.y, 3);
 		Run("touch pad moved 18 0");
 		Assert.Equal(180f, Camera().eulerAngles.y, 3);
-		string back = Run("key Escape");
+		string back = Run("click pause", "key Escape");
 		Assert.Contains("splash shown", back);
 		Assert.Contains("level loaded: MainMenu", back);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
