@@ -28,7 +28,7 @@ public class MouseOrbit : MonoBehaviour {
 	/// reads those angles back. target must be assigned before this.
 	/// </summary>
 	public virtual  void  Awake (  ){
-		BallPositoin();
+		BallPosition();
 	}
 	public virtual  void  Update (  ){
 		// The Android back key leaves for the menu, unpaused.
@@ -62,7 +62,7 @@ public class MouseOrbit : MonoBehaviour {
 			}
 			// On desktop the camera follows the mouse every physics step without any touch.
 			if(!IsMobile())
-				BallPositoin();}
+				BallPosition();}
 	}
 	/// <summary>
 	/// Wraps only one turn past ±360, then clamps. For example, y = -380 becomes -20, which stays
@@ -78,7 +78,7 @@ public class MouseOrbit : MonoBehaviour {
 	public virtual  bool  IsMobile (  ){
 		return Application.platform ==  RuntimePlatform.Android  ||  Application.platform ==  RuntimePlatform.IPhonePlayer;
 	}
-	public virtual  void  BallPositoin (  ){
+	public virtual  void  BallPosition (  ){
 		x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
 		y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
 		y = ClampAngle(y, yMinLimit, yMaxLimit);

@@ -40,7 +40,7 @@ public class whiteball : MonoBehaviour {
 			cam.transform.rotation = Quaternion.Euler(90, cam.transform.eulerAngles.y, 0);
 		}
 		else
-			orbit.BallPositoin();
+			orbit.BallPosition();
 		yield break;
 	}
 }
