@@ -144,12 +144,12 @@ public class Button_Click_Listener : MonoBehaviour {
 														if(isZoom){
 															isZoom=false;
 															animation.Play("camviewslide");
-															StartCoroutine_Auto(whiteballforce.CamZOom());
+															StartCoroutine_Auto(whiteballforce.CamZoom());
 														}
 														else{
 															isZoom=true;
 															animation.Play("camviewslide");
-															StartCoroutine_Auto(whiteballforce.CamZOom());
+															StartCoroutine_Auto(whiteballforce.CamZoom());
 														}
 													}
 												}

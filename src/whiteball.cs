@@ -32,7 +32,7 @@ public class whiteball : MonoBehaviour {
 	/// <summary>
 	/// Zoomed, the orbit stops and the camera looks straight down on the ball; else the orbit places it again.
 	/// </summary>
-	public virtual  IEnumerator  CamZOom (  ){
+	public virtual  IEnumerator  CamZoom (  ){
 		MouseOrbit orbit = (MouseOrbit)cam.GetComponent(typeof(MouseOrbit));
 		orbit.enabled = !Button_Click_Listener.isZoom;
 		if(Button_Click_Listener.isZoom){
