@@ -105,9 +105,8 @@ public class MenuSound1 : MonoBehaviour {
 	/// from touches, so this path would toggle a second time.
 	/// </summary>
 	public virtual  void  OnMouseUp (  ){
-		System.Boolean isMobile = true;
 		if(!IsMobile())
-			if(is_Sound_On == isMobile)
+			if(is_Sound_On)
 			{
 				is_Sound_On = false; 
 				GameObject.Find("Music").SendMessage("StopMusic");
