@@ -58,7 +58,7 @@ public class Button_Click_Listener : MonoBehaviour {
 	/// buttonAction.
 	/// </summary>
 	public virtual  void  OnMouseUp (  ){
-		StartCoroutine_Auto(buttonAction());
+		StartCoroutine(buttonAction());
 	}
 	public virtual  System.Collections.IEnumerator  buttonAction (  ){
 		// LoadLevel completes after this frame, so the lines after it still act on the windows of
@@ -144,12 +144,12 @@ public class Button_Click_Listener : MonoBehaviour {
 														if(isZoom){
 															isZoom=false;
 															animation.Play("camviewslide");
-															StartCoroutine_Auto(whiteballforce.CamZoom());
+															StartCoroutine(whiteballforce.CamZoom());
 														}
 														else{
 															isZoom=true;
 															animation.Play("camviewslide");
-															StartCoroutine_Auto(whiteballforce.CamZoom());
+															StartCoroutine(whiteballforce.CamZoom());
 														}
 													}
 												}

@@ -11,7 +11,7 @@ public class StartGame : MonoBehaviour {
 		// orbit is enabled before the ball's Restart coroutine starts.
 		WhiteBall = (whiteball)GameObject.Find("white").GetComponent( typeof(whiteball));
 		( (MouseOrbit)cam.GetComponent( typeof(MouseOrbit))).enabled = true;
-		StartCoroutine_Auto(WhiteBall.Restart());
+		StartCoroutine(WhiteBall.Restart());
 	}
 	public virtual  void  Update (  ){
 	}

@@ -14,10 +14,10 @@ public class menu : MonoBehaviour {
 	public AudioClip animationsound;
 	public virtual  void  Start (  ){
 		Debug.Log("MainMenu");
-		StartCoroutine_Auto(AudioSound());
+		StartCoroutine(AudioSound());
 		audio.Play();
 		alpha = 1;
-		StartCoroutine_Auto(fadeIn());
+		StartCoroutine(fadeIn());
 	}
 	public virtual  void  Update (  ){
 		if((Application.platform==RuntimePlatform.Android) && Input.GetKeyUp(KeyCode.Escape))

@@ -88,7 +88,7 @@ namespace UnityEngine {
 			if (m == null) return false;
 			Guard(() => {
 				IEnumerator steps = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
-				if (steps != null) b.StartCoroutine_Auto(steps);
+				if (steps != null) b.StartCoroutine(steps);
 			});
 			return true;
 		}

@@ -83,7 +83,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
-		public void StartCoroutine_Auto (IEnumerator routine) {
+		public void StartCoroutine (IEnumerator routine) {
 			Engine.Step(new Engine.Routine { owner = this, steps = routine });
 		}
 	}
