@@ -36,7 +36,7 @@ public static class Example {
 				if ((g = Named(w, false, out rest)) == null) return;
 				TouchPhase phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), rest[0], true);
 				Input.mouse = rest.Length > 2 ? new Vector2(Number(rest[1]), Number(rest[2])) : Vector2.zero;
-				GUITexture t = (GUITexture)g.GetComponent(typeof(GUITexture));
+				GUITexture t = g.GetComponent<GUITexture>();
 				Rect r = t ? t.pixelInset : new Rect(0, 0, Screen.width, Screen.height);
 				Input.touches = new[] { new Touch { phase = phase, position = new Vector2(r.x + r.width / 2, r.y + r.height / 2), deltaPosition = Input.mouse } };
 				if (phase == TouchPhase.Began) Mouse(g, "OnMouseEnter", "OnMouseDown");
@@ -94,7 +94,7 @@ public static class Example {
 
 	static void Look (GameObject g) {
 		string s = g.name + (g.active ? " shown" : " hidden") + ", position " + g.transform.position + ", angles " + g.transform.eulerAngles;
-		GUITexture t = (GUITexture)g.GetComponent(typeof(GUITexture));
+		GUITexture t = g.GetComponent<GUITexture>();
 		if (t) s += ", texture " + t.texture.name;
 		if (g.audio) s += ", clip " + g.audio.clip.name + (g.audio.isPlaying ? " playing" : " stopped");
 		if (g.rigidbody) s += ", velocity " + g.rigidbody.velocity;

@@ -9,8 +9,8 @@ public class StartGame : MonoBehaviour {
 	public virtual  void  Start (  ){
 		// Requires an object named "white" carrying whiteball, and a cam carrying MouseOrbit. The
 		// orbit is enabled before the ball's Restart coroutine starts.
-		WhiteBall = (whiteball)GameObject.Find("white").GetComponent( typeof(whiteball));
-		( (MouseOrbit)cam.GetComponent( typeof(MouseOrbit))).enabled = true;
+		WhiteBall = GameObject.Find("white").GetComponent<whiteball>();
+		cam.GetComponent<MouseOrbit>().enabled = true;
 		StartCoroutine(WhiteBall.Restart());
 	}
 	public virtual  void  Update (  ){

@@ -33,7 +33,7 @@ public class whiteball : MonoBehaviour {
 	/// Zoomed, the orbit stops and the camera looks straight down on the ball; else the orbit places it again.
 	/// </summary>
 	public virtual  IEnumerator  CamZoom (  ){
-		MouseOrbit orbit = (MouseOrbit)cam.GetComponent(typeof(MouseOrbit));
+		MouseOrbit orbit = cam.GetComponent<MouseOrbit>();
 		orbit.enabled = !Button_Click_Listener.isZoom;
 		if(Button_Click_Listener.isZoom){
 			cam.transform.position = transform.position + new Vector3(0, orbit.distance, 0);

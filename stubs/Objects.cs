@@ -1,6 +1,5 @@
 // Stand-in for the Unity 4 engine, not the engine: objects and components, only what src/ calls.
 // Art, sounds and animations are names; what a player would see or hear is printed, a line each.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -42,11 +41,10 @@ namespace UnityEngine {
 			components.Add(c);
 			return c;
 		}
-		public Component GetComponent (Type type) { return components.Find(type.IsInstanceOfType); }
-		T Get<T> () where T : Component { return (T)GetComponent(typeof(T)); }
-		public Rigidbody rigidbody { get { return Get<Rigidbody>(); } }
-		public AudioSource audio { get { return Get<AudioSource>(); } }
-		public Animation animation { get { return Get<Animation>(); } }
+		public T GetComponent<T> () where T : Component { return (T)components.Find(c => c is T); }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
 		// Among active objects, by name or by a "parent/child" path.
 		public static GameObject Find (string path) {
 			string[] names = path.Split('/');

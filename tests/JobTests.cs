@@ -23,7 +23,7 @@ public class JobTests {
 	}
 
 	static string Texture (string name) {
-		return ((GUITexture)GameObject.Find(name).GetComponent(typeof(GUITexture))).texture.name;
+		return GameObject.Find(name).GetComponent<GUITexture>().texture.name;
 	}
 
 	static Transform Camera () { return GameObject.Find("Main Camera").transform; }
@@ -157,7 +157,7 @@ public class JobTests {
 	[Fact]
 	public void ShootPushesTheBallAlongTheCameraWithTheChargedPower () {
 		Run("load game", "axis 18 0", "touch shoot began", "touch shoot moved");
-		whiteball ball = (whiteball)GameObject.Find("white").GetComponent(typeof(whiteball));
+		whiteball ball = GameObject.Find("white").GetComponent<whiteball>();
 		Assert.Equal(200f, ball.power);
 		Assert.Contains("white pushed by force (400.0, 0.0, 0.0)", Run("touch shoot ended"));
 		Assert.Equal(0f, ball.power);
