@@ -83,12 +83,6 @@ public class MoreGames : MonoBehaviour {
 		}
 	}
 	//####################################################################
-	public MoreGames () {
-		icon_size = 100;
-		scrollPos = 0.5f;
-	}
-
-	//####################################################################
 	public virtual void Main () {
 	}
 }
