@@ -44,7 +44,7 @@ public class MoreGames : MonoBehaviour {
 
 		GUILayout.BeginVertical();
 		if (GUI.Button(new Rect(2, 2, (Screen.width*0.14f), (Screen.height*0.06f)), "Back")) {
-			Application.LoadLevel("Mainmenu");
+			Application.LoadLevel("MainMenu");
 		}
 		GUI.DrawTexture(new Rect(Screen.width/6.5f, Screen.height/50, Screen.width*0.65f, Screen.width*0.08f), title, ScaleMode.ScaleToFit, true, 0);
 		Debug.Log("IconGame.length  " + IconGame.Length);
@@ -78,7 +78,7 @@ public class MoreGames : MonoBehaviour {
 		// The back-key check runs only on Android, where Escape is the hardware back key.
 		if(Application.platform == RuntimePlatform.Android) {
 			if (Input.GetKeyUp(KeyCode.Escape)) {
-				Application.LoadLevel("Mainmenu");
+				Application.LoadLevel("MainMenu");
 			}
 		}
 	}

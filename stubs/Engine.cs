@@ -118,11 +118,10 @@ namespace UnityEngine {
 	public static class Application {
 		public static RuntimePlatform platform;
 		public static string loadedLevelName;
-		// Scene names match case-insensitively; the level loads at the start of the next frame.
+		// The level loads at the start of the next frame.
 		public static void LoadLevel (string name) {
-			foreach (string scene in Engine.scenes.Keys)
-				if (string.Equals(scene, name, StringComparison.OrdinalIgnoreCase)) { Engine.level = scene; return; }
-			Debug.Log("Level '" + name + "' couldn't be loaded");
+			if (Engine.scenes.ContainsKey(name)) Engine.level = name;
+			else Debug.Log("Level '" + name + "' couldn't be loaded");
 		}
 		public static void OpenURL (string url) { Engine.Say("open url " + url); }
 		public static void Quit () { Engine.quit = true; Engine.Say("quit"); }
