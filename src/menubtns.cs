@@ -7,23 +7,23 @@ public class menubtns : MonoBehaviour {
 	public AudioClip click_BtnSound;
 	public whiteball whiteballforce;
 	[System.NonSerialized]
-	public static bool shootdeactive=true;
+	public static bool shootActive=true;
 	public virtual  void  Start (  ){
 	}
 	public virtual  void  Update (  ){if ( Input.touchCount  >  0 )
 		{          
 			for (int i=0; i< Input.touches.Length; i++)
 			{
-				// A touch over the button in any phase calls Force every frame while shootdeactive
+				// A touch over the button in any phase calls Force every frame while shootActive
 				// holds; a release over it shoots.
 				if (level_guitexture.HitTest( Input.touches[i].position ))
 				{
 					level_guitexture.texture=level_tex2d[1];
-					if(shootdeactive)
+					if(shootActive)
 						whiteballforce.Force();
 				}
 				if( Input.touches[i].phase==TouchPhase.Ended ){
-					if (level_guitexture.HitTest( Input.touches[i].position )&&shootdeactive){  whiteballforce.FixedUpdateShoot();}
+					if (level_guitexture.HitTest( Input.touches[i].position )&&shootActive){  whiteballforce.FixedUpdateShoot();}
 					level_guitexture.texture=level_tex2d[0];   
 				}
 			}
@@ -43,7 +43,7 @@ public class menubtns : MonoBehaviour {
 		if(btn_type=="force") Debug.Log("force");
 		else
 			if(btn_type=="shoot")
-				if(shootdeactive)
+				if(shootActive)
 					whiteballforce.Force();
 	}
 }
